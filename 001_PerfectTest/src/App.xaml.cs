@@ -3,7 +3,6 @@ using PerfectTest.Services;
 using Syncfusion.Licensing;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.Forms.Internals;
 using MarcTron.Plugin;
 using Xamarin.Essentials;
 

@@ -7,6 +7,42 @@ namespace PerfectTest.Views {
     
     public partial class HomePage : global::Xamarin.Forms.ContentPage {
         
+        private global::Xamarin.Forms.RowDefinition AppLogoRow;
+        private global::Xamarin.Forms.Image appLogoImage;
+        private global::Xamarin.Forms.Grid outerGrid;
+        private global::Xamarin.Forms.Grid innerGrid;
+        private global::Xamarin.Forms.Grid contentGrid;
+        private global::Xamarin.Forms.RowDefinition mainBuyContainerRow;
+        private global::Xamarin.Forms.ColumnDefinition mainBuyContainerColumn;
+        private global::Xamarin.Forms.WebView homeWebView;
+        private global::Xamarin.Forms.Button ebookFullBookButton;
+        private global::Xamarin.Forms.Grid BuyProGrid;
+        private global::Xamarin.Forms.RowDefinition zeroRowProTitle;
+        private global::Xamarin.Forms.RowDefinition firstRowAllQuestions;
+        private global::Xamarin.Forms.RowDefinition secondRowNoAds;
+        private global::Xamarin.Forms.RowDefinition thirdRowPdf;
+        private global::Xamarin.Forms.RowDefinition fifthRowPrice;
+        private global::Xamarin.Forms.RowDefinition sixthRowBuyButtons;
+        private global::Xamarin.Forms.ColumnDefinition firstColumn;
+        private global::Xamarin.Forms.ColumnDefinition secondColumn;
+        private global::Xamarin.Forms.Grid miniBuyProTitle;
+        private global::Xamarin.Forms.Label getProDescription;
+        private global::Lottie.Forms.AnimationView getProAnimation;
+        private global::Lottie.Forms.AnimationView proAnimation;
+        private global::Lottie.Forms.AnimationView noadsAnimation;
+        private global::Lottie.Forms.AnimationView pdfAnimation;
+        private global::Xamarin.Forms.Label proDescription;
+        private global::Xamarin.Forms.Label noadsDescription;
+        private global::Xamarin.Forms.Label bookTitle;
+        private global::Xamarin.Forms.Label bookPrice;
+        private global::Xamarin.Forms.Grid bookBuyButtons;
+        private global::Xamarin.Forms.Button ebookBuyButton;
+        private global::Xamarin.Forms.Button restorePurchasesButton;
+        private global::Xamarin.Forms.Grid buttonsGrid;
+        private global::Xamarin.Forms.Button startButton;
+        private global::Xamarin.Forms.Grid adsGrid;
+        private global::MarcTron.Plugin.Controls.MTAdView myAds;
+        
         private void __InitComponentRuntime() {
             global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(HomePage));
             AppLogoRow = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.RowDefinition>(this, "AppLogoRow");

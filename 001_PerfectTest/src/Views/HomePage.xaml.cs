@@ -1,10 +1,16 @@
 #pragma warning disable CS0108
 #pragma warning disable CS0114
 
+using Xamarin.Forms;
+
 namespace PerfectTest.Views
 {
 	public partial class HomePage : global::Xamarin.Forms.ContentPage
 	{
+		public HomePage()
+		{
+			InitializeComponent();
+		}
 
 		/// <summary>
 		/// Builds the home page from XAML; runtime XAML loading, when available, replaces this

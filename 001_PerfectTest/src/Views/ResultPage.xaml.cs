@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using MarcTron.Plugin;
 using MarcTron.Plugin.Controls;
-using PerfectTest.Common;
 using PerfectTest.Models;
 using PerfectTest.Services;
 using PerfectTest.ViewModels;
@@ -201,6 +200,7 @@ namespace PerfectTest.Views
         async void TapGestureRecognizer_Tapped(System.Object sender, System.EventArgs e)
         {
             await Application.Current.MainPage.DisplayAlert("Get Pro Version?", "The score is only available in the Pro version", "OK");
+            await Utility.NavigateToProVersion();
         }
 
         async void TapWikiLinkGestureRecognizer_Tapped(System.Object sender, System.EventArgs e)

@@ -7,6 +7,18 @@ namespace PerfectTest.Views
 {
     public partial class TestPage : global::Xamarin.Forms.ContentPage
     {
+        private global::Xamarin.Forms.ContentPage MainPage;
+        private global::Lottie.Forms.AnimationView feedbackIcon;
+        private global::Lottie.Forms.AnimationView infoIcon;
+        private global::Xamarin.Forms.Grid MainGrid;
+        private global::Xamarin.Forms.Grid QuestionAndAnswerGrid;
+        private global::Xamarin.Forms.Label lCorrectAnswerVisible;
+        private global::Xamarin.Forms.CarouselView testCarousel;
+        private global::Xamarin.Forms.Grid NavButtonsGrid;
+        private global::Xamarin.Forms.Button btnPrev;
+        private global::Xamarin.Forms.Button btnFinish;
+        private global::Xamarin.Forms.Button btnNext;
+
         private void __InitComponentRuntime()
         {
             // Must run before the lookups below, since FindByName only finds named elements once

@@ -5,6 +5,9 @@ namespace PerfectTest.Views {
 
     public partial class TestPage : ContentPage {
         private sealed partial class QuestionTemplate {
+            internal object[] parentValues;
+            internal TestPage root;
+
             /// <summary>
             /// Builds the view tree for one question card by hand; every binding path (Description,
             /// Title, Answers, AnswersPerLine, AnswerSelectionMode, SelectedAnswer) resolves
@@ -163,10 +166,10 @@ namespace PerfectTest.Views {
                 cvAnswers.SetBinding(ItemsView.ItemsSourceProperty, new Binding("Answers"));
                 cvAnswers.HorizontalOptions = LayoutOptions.Center;
                 cvAnswers.VerticalOptions = LayoutOptions.Center;
-                // The converter is given the page's testCarousel as its parameter; FindByName runs
-                // once when this card is built, so the lookup result is fixed for this card.
+                // The converter is given the page's testCarousel as its parameter, read once when
+                // this card is built.
                 cvAnswers.SetBinding(SelectableItemsView.SelectionModeProperty,
-                    new Binding("AnswerSelectionMode", converter: (IValueConverter)FindResource("SelectionModeConverter"), converterParameter: root.FindByName("testCarousel")));
+                    new Binding("AnswerSelectionMode", converter: (IValueConverter)FindResource("SelectionModeConverter"), converterParameter: root.testCarousel));
                 cvAnswers.BackgroundColor = Color.White;
                 // The converter gets the CollectionView itself as its parameter, so converting
                 // SelectedAnswer can use the list it feeds.

@@ -1,12 +1,46 @@
+using System;
 using Lottie.Forms;
 using PerfectTest.Cells;
 using PerfectTest.Services;
 using PerfectTest.ViewModels;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 namespace PerfectTest.Views {
     public partial class TestPage : ContentPage {
+
+        public TestPage() {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Lays a question card out for its size: question above the answers when portrait, side by
+        /// side when landscape; the answers list starts hidden and is shown here.
+        /// </summary>
+        private void innerGrid_SizeChanged(object sender, EventArgs e) {
+            var innerGrid = (Grid)sender;
+            var controlsGrid = (View)innerGrid.FindByName("controlsGrid");
+            var landscape = innerGrid.Width > innerGrid.Height;
+            innerGrid.ColumnDefinitions[0].Width = GridLength.Star;
+            innerGrid.ColumnDefinitions[1].Width = landscape ? GridLength.Star : new GridLength(0d);
+            Grid.SetRowSpan((View)innerGrid.FindByName("questionGrid"), landscape ? 2 : 1);
+            Grid.SetRow(controlsGrid, landscape ? 0 : 1);
+            Grid.SetColumn(controlsGrid, landscape ? 1 : 0);
+            Grid.SetRowSpan(controlsGrid, landscape ? 2 : 1);
+            ((View)innerGrid.FindByName("cvAnswers")).IsVisible = true;
+        }
+
+        /// <summary>
+        /// Links in a question open outside the app, after the parental gate.
+        /// </summary>
+        private async void webViewQuestionTitle_Navigating(object sender, WebNavigatingEventArgs e) {
+            if (e.Url.StartsWith("http")) {
+                e.Cancel = true;
+                if (await Utility.ParentalGateResult())
+                    await Launcher.OpenAsync(new Uri(e.Url));
+            }
+        }
 
         /// <summary>
         /// Builds the page in code; resources are registered before the templates and bindings that
@@ -26,18 +60,10 @@ namespace PerfectTest.Views {
             resources.Add("SelectionModeConverter", new SelectionModeConverter());
             resources.Add("HiddenWhenEmptyConverter", new HiddenWhenEmptyConverter());
 
-            var webTemplate = new DataTemplate();
-            var webTemplateLoader = new WebTemplateLoader();
-            webTemplateLoader.parentValues = new object[] { webTemplate, resources, this };
-            webTemplateLoader.root = this;
-            ((IDataTemplate)webTemplate).LoadTemplate = webTemplateLoader.LoadDataTemplate;
+            var webTemplate = AnswersCardTemplate;
             resources.Add("Web", webTemplate);
 
-            var labelTemplate = new DataTemplate();
-            var labelTemplateLoader = new LabelTemplateLoader();
-            labelTemplateLoader.parentValues = new object[] { labelTemplate, resources, this };
-            labelTemplateLoader.root = this;
-            ((IDataTemplate)labelTemplate).LoadTemplate = labelTemplateLoader.LoadDataTemplate;
+            var labelTemplate = LabelAnswersCardTemplate;
             resources.Add("Label", labelTemplate);
 
             var templateSelector = new AnswerDataTemplateSelector();
@@ -48,7 +74,7 @@ namespace PerfectTest.Views {
             Resources = resources;
 
             Shell.SetNavBarIsVisible(this, true);
-            SetBinding(TitleProperty, "Title");
+            this.SetBinding(TitleProperty, "Title");
 
             var titleView = new StackLayout {
                 Orientation = StackOrientation.Horizontal,
@@ -151,7 +177,7 @@ namespace PerfectTest.Views {
             carousel.SetBinding(CarouselView.PositionProperty, "Position");
 
             var questionTemplate = new DataTemplate();
-            var questionTemplateLoader = new QuestionTemplateLoader();
+            var questionTemplateLoader = new QuestionTemplate();
             questionTemplateLoader.parentValues = new object[] { questionTemplate, carousel, questionGrid, mainGrid, this };
             questionTemplateLoader.root = this;
             ((IDataTemplate)questionTemplate).LoadTemplate = questionTemplateLoader.LoadDataTemplate;

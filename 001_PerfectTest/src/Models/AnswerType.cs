@@ -1,0 +1,8 @@
+namespace PerfectTest.Models
+{
+    public enum AnswerType
+    {
+        Text,
+        Html
+    }
+}

@@ -1,0 +1,11 @@
+namespace PerfectTest.Models
+{
+    public enum StatusMode
+    {
+        Unselected,
+        SelectedFalse,
+        UnselectedTrue,
+        SelectedTrue,
+        Nulled
+    }
+}

@@ -1,0 +1,8 @@
+namespace PerfectTest.Models
+{
+    public enum TestType
+    {
+        IQ,
+        Exam
+    }
+}
