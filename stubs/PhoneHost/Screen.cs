@@ -319,6 +319,9 @@ public static partial class Phone
             case AnimationView a when a.Command != null || typeof(AnimationView).GetField("Clicked", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(a) != null:
                 lines.Add($"[{Number(Describe(a), a.SendClicked)}] <{Describe(a)}>");
                 break;
+            case AnimationView a:
+                lines.Add($"({Describe(a)})");
+                break;
             case CarouselView c:
                 lines.Add($"(carousel: item {c.Position + 1} of {ItemsOf(c).Count})");
                 foreach (var k in Children(c)) lines.AddRange(Lines(k).Select(s => "  " + s));
