@@ -56,7 +56,8 @@ namespace PerfectTest.Tests
             Assert.Contains("Your score: 33%", screen);
             Assert.Contains("Wrong answers (1):", screen);
             Assert.Contains("Get the Pro version", screen);
-            Assert.DoesNotContain("Failed", screen);
+            Assert.Contains("(animation examFailed.json", screen);
+            Assert.DoesNotMatch(@"(?m)^Failed\r?$", screen);
         }
 
         [Fact]
