@@ -31,7 +31,6 @@ namespace PerfectTest.Tests
             Console.SetOut(Output);
             Phone.Answers.Clear();
             Phone.Interactive = false;
-            Phone.Init();
             App.CurrentConfig = Utility.GetAppConfig();
             Phone.Start();
         }

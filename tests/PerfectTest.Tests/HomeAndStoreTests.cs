@@ -1,7 +1,5 @@
-using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using PerfectTest.Services;
 using PerfectTest.ViewModels;
 using PerfectTest.Views;

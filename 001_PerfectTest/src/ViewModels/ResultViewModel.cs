@@ -17,6 +17,7 @@ namespace PerfectTest.ViewModels
     {
         public double Score { get; }
         public string YourScoreText { get; }
+        private string ScoreText => $"{Math.Round(Score)}%";
         public string CorrectAnswersText { get; }
         public string ResultText { get; }
         public Color ResultColor { get; }
@@ -32,7 +33,7 @@ namespace PerfectTest.ViewModels
         {
             Title = "Results";
             ClickGetCertificateCommand = new Command(async () =>
-                await Utility.GetCertificateConfig(DateTime.Now.ToString("d"), App.CurrentConfig.AppTitle, $"{Math.Round(Score)}%", "CertificateTemplate.pdf"));
+                await Utility.GetCertificateConfig(DateTime.Now.ToString("d"), App.CurrentConfig.AppTitle, ScoreText, "CertificateTemplate.pdf"));
         }
 
         public ResultViewModel(Test test) : this()
@@ -54,7 +55,7 @@ namespace PerfectTest.ViewModels
 
             Score = maxPoints == 0 ? 0 : 100.0 * points / maxPoints;
             var passed = Score >= App.CurrentConfig.PassScorePercentage;
-            YourScoreText = $"Your score: {Math.Round(Score)}%";
+            YourScoreText = "Your score: " + ScoreText;
             CorrectAnswersText = $"Correct answers: {correctCount} of {test.Questions.Count}";
             ResultText = passed ? test.SuccessText : test.FailText;
             ResultColor = passed ? Color.Green : Color.Red;
