@@ -27,6 +27,11 @@ namespace PerfectTest.Tests
             Assert.Equal(2, drawn.Take(2).Distinct().Count(id => id >= 1 && id <= 3));
             Assert.Contains(drawn[2], new[] { 5, 6 });
             Assert.Equal(5, Utility.GetCountOutOfRandomText(logic));
+
+            var store = new TestDataStore();
+            store.GetTest(logic);
+            Assert.Equal(3, store.GetTest(logic).Questions.Count);
+            Assert.Equal(bank.Count, store.GetTest().Questions.Count);
         }
     }
 }

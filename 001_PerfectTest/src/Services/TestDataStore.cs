@@ -108,10 +108,11 @@ namespace PerfectTest.Services
                 questions.AddRange(questionsInsideLoop);
             }
 
-            // This replaces the shared bank's question list, so a later call draws from the
-            // previous random set, not the full bank.
-            testData.Questions = questions;
-            return testData;
+            // The drawn questions go into a copy of the test, so the bank stays whole for later
+            // calls.
+            var test = JsonConvert.DeserializeObject<Test>(JsonConvert.SerializeObject(testData));
+            test.Questions = questions;
+            return test;
         }
 
 
