@@ -58,6 +58,11 @@ namespace PerfectTest.Tests
             Assert.Contains("Get the Pro version", screen);
             Assert.Contains("(animation examFailed.json", screen);
             Assert.DoesNotMatch(@"(?m)^Failed\r?$", screen);
+
+            var page = Phone.Current;
+            Phone.Run(() => page.Layout(new Rectangle(0, 0, Phone.ScreenSize.Height, Phone.ScreenSize.Width)));
+            Phone.Run(() => page.Layout(new Rectangle(Point.Zero, Phone.ScreenSize)));
+            Assert.Single(Phone.Run(() => Descendants(page).OfType<MarcTron.Plugin.Controls.MTAdView>().ToList()));
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace PerfectTest.Views
     {
         double width;
         double height;
+        MTAdView adMobBanner;
 
         public ResultPage()
         {
@@ -149,8 +150,8 @@ namespace PerfectTest.Views
                             buttonsGrid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) });
                         }
 
-                        // A new banner is created on each portrait allocation that changes size.
-                        var adMobBanner = new MTAdView
+                        // The banner is created on the first portrait allocation and reused after that.
+                        adMobBanner = adMobBanner ?? new MTAdView
                         {
                             AdsId = Utility.GetAdMobGuidForBanner(),
                             HeightRequest = 60,
