@@ -73,7 +73,9 @@ namespace PerfectTest.Services
         public static async Task ShowAd()
         {
             // Handlers are attached before showing so the close and reward events are caught; they
-            // are detached only on the paths that set AdClosed.
+            // are detached only on the paths that set AdClosed. The flags start over for each ad.
+            CanProceedToTest = false;
+            AdClosed = false;
             SetEvents();
             MarcTron.Plugin.CrossMTAdmob.Current.TestDevices = GetTestDevices();
 
@@ -98,7 +100,7 @@ namespace PerfectTest.Services
 
             // Loading gave up: mark the ad as watched and closed so callers waiting on these flags
             // do not block.
-            if (retryCount >= maxRetry)
+            if (retryCount >= maxRetry && !MarcTron.Plugin.CrossMTAdmob.Current.IsRewardedLoaded())
             {
                 CanProceedToTest = true;
                 AdClosed = true;
@@ -122,6 +124,7 @@ namespace PerfectTest.Services
         }
         public static void SetEvents()
         {
+            RemoveEvents(); // handlers left by an ad closed early are attached only once
             MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedClosed += Utility_OnRewardedVideoAdClosed;
             MarcTron.Plugin.CrossMTAdmob.Current.OnUserEarnedReward += Utility_OnRewarded;
         }
@@ -151,6 +154,8 @@ namespace PerfectTest.Services
             CanProceedToTest = true;
         }
 
+        static readonly Random random = new Random();
+
         /// <summary>
         /// Picks count distinct values from min..max inclusive and returns them sorted ascending,
         /// e.g. min 1, max 10, count 3 may give [2, 5, 9].
@@ -169,7 +174,7 @@ namespace PerfectTest.Services
 
             for (var i = 0; i < count; i++)
             {
-                var index = new Random().Next(0, numbers.Count);
+                var index = random.Next(0, numbers.Count);
                 result[i] = numbers[index];
                 numbers.RemoveAt(index);
             }

@@ -114,7 +114,7 @@ namespace PerfectTest.ViewModels
         {
             get
             {
-                return IsFullEbookEnabled && App.CurrentConfig.IsAppWithABook;                                
+                return IsFullEbookEnabled && !App.CurrentConfig.IsAppWithABook;                                
             }
         }
 
@@ -517,6 +517,7 @@ namespace PerfectTest.ViewModels
 
         private async void ShowAd()
         {
+            CanProceedToTest = false;
             SetEvents();
             CrossMTAdmob.Current.TestDevices = Utility.GetTestDevices();
             var videoLoaded = false;
@@ -534,7 +535,7 @@ namespace PerfectTest.ViewModels
                 LoadVideoAd();
             }
 
-            if (retryCount >= maxRetry)
+            if (retryCount >= maxRetry && !CrossMTAdmob.Current.IsRewardedLoaded())
             {
                 CanProceedToTest = true; // Failback if no video ad is loaded            
                 RemoveEvents();
@@ -561,6 +562,7 @@ namespace PerfectTest.ViewModels
 
         private void SetEvents()
         {
+            RemoveEvents(); // handlers left by an ad closed early are attached only once
             CrossMTAdmob.Current.OnRewardedClosed += Current_OnRewardedVideoAdClosed;
             CrossMTAdmob.Current.OnRewardedFailedToLoad += Current_OnRewardedVideoAdFailedToLoad;            
             CrossMTAdmob.Current.OnRewardedClosed += Current_OnRewardedVideoAdCompleted;
