@@ -1,4 +1,4 @@
-// Stands in for the phone and the Android head (002_PerfectTestDroid) with its Forms platform:
+// Stands in for the phone and the Android head (PerfectTest.Droid) with its Forms platform:
 // platform services, a phone screen, one UI thread, dialogs, start-up, the back key and the flyout.
 using System;
 using System.Collections.Concurrent;

@@ -1,4 +1,4 @@
-// Stands in for the phone and the Android head (002_PerfectTestDroid): starts the app, prints the
+// Stands in for the phone and the Android head (PerfectTest.Droid): starts the app, prints the
 // screen, and reads touches and dialog answers from standard input.
 using System;
 using System.Globalization;
