@@ -66,9 +66,9 @@ namespace PerfectTest.Cells
             else return;
             // The cast assumes widget is a Frame whose parent is this card's Grid; any other
             // layout throws here.
-            var currentFrame = (((Frame)widget).Parent) as Grid;
-            var currentAnswer = currentFrame.BindingContext as Answer;
-            var answerCollection = currentFrame.Parent as CollectionView;
+            var currentCard = (((Frame)widget).Parent) as Grid;
+            var currentAnswer = currentCard.BindingContext as Answer;
+            var answerCollection = currentCard.Parent as CollectionView;
             var currentQuestion = answerCollection.BindingContext as Question;
 
             // Selecting moves each unselected status to its selected counterpart; already selected

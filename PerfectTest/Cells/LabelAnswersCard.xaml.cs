@@ -68,8 +68,8 @@ namespace PerfectTest.Cells
             // binding context is the answer. The card's parent must be the CollectionView holding
             // the question, or the casts below yield null.
             Answer ans = (elem as Frame).Parent.BindingContext as Answer; // .Parent = Grid
-            CollectionView cll = (elem as Frame).Parent.Parent as CollectionView;
-            Question question = cll.BindingContext as Question; //.Parent.Parent = Collection
+            CollectionView answerCollection = (elem as Frame).Parent.Parent as CollectionView;
+            Question question = answerCollection.BindingContext as Question; //.Parent.Parent = Collection
 
             // Picking only moves an unpicked answer into its selected form. Nulled becomes
             // SelectedFalse and UnselectedTrue becomes SelectedTrue. Other statuses are left
@@ -79,13 +79,13 @@ namespace PerfectTest.Cells
 
             // In single mode the question's selected answer is kept in step with the list.
             // Multiple mode only adds, so a repeated tap can add the same answer again.
-            if (cll.SelectionMode == SelectionMode.Single)
+            if (answerCollection.SelectionMode == SelectionMode.Single)
             {
                 question.SelectedAnswer = ans;
-                cll.SelectedItem = ans;
+                answerCollection.SelectedItem = ans;
             }
-            else if (cll.SelectionMode == SelectionMode.Multiple)
-                cll.SelectedItems.Add(ans);
+            else if (answerCollection.SelectionMode == SelectionMode.Multiple)
+                answerCollection.SelectedItems.Add(ans);
         }
 
         void TapGestureRecognizer_Tapped(object sender, EventArgs e)

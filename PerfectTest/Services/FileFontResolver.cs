@@ -19,14 +19,14 @@ namespace PerfectTest.Services
             // The first resource whose name ends with the face name wins, so two resources sharing
             // a suffix resolve to whichever is listed first.
             var resourceName = assembly.GetManifestResourceNames()?.FirstOrDefault(r => r.EndsWith(faceName, StringComparison.OrdinalIgnoreCase));
-            using (StreamReader ms = new StreamReader(assembly.GetManifestResourceStream(resourceName)))
+            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(resourceName)))
             {
                 byte[] data = null;
 
-                using (MemoryStream ms1 = new MemoryStream())
+                using (MemoryStream memoryStream = new MemoryStream())
                 {
-                    ms.BaseStream.CopyTo(ms1);
-                    data = ms1.ToArray();
+                    reader.BaseStream.CopyTo(memoryStream);
+                    data = memoryStream.ToArray();
                 }
 
                 return data;

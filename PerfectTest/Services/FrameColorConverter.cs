@@ -49,8 +49,8 @@ namespace PerfectTest.Services
                     }
                 }
 
-                var selectingAnser = question.SelectedAnswer;
-                if(selectingAnser == null)
+                var selectedAnswer = question.SelectedAnswer;
+                if(selectedAnswer == null)
                 {
                     // With nothing selected, only the correct answer is highlighted and the rest
                     // stay white.
@@ -61,7 +61,7 @@ namespace PerfectTest.Services
                 }
                 else
                 {
-                    int selectingAnswerId = selectingAnser.Id;
+                    int selectedAnswerId = selectedAnswer.Id;
 
                     // The correct answer is checked first, so a correct selection shows green
                     // rather than red.
@@ -69,7 +69,7 @@ namespace PerfectTest.Services
                     {
                         return "Green";
                     }
-                    else if (selectingAnswerId == answerId && answerId != correctAnswerId)
+                    else if (selectedAnswerId == answerId && answerId != correctAnswerId)
                     {
                         return "#fc030f";
                     }

@@ -33,13 +33,13 @@ namespace PerfectTest.Services
                 otherHeight = 36;
             }
 
-            double theOthers = 100;
-            double theOthers2 = 185;
+            double portraitReserve = 100;
+            double landscapeReserve = 185;
             // Outside pro or kids mode extra margin is reserved, so buttons come out smaller.
             if (!(App.CurrentConfig.IsProMode || App.CurrentConfig.IsKidsApp))
             {
                 otherHeight += 20;
-                theOthers2 += 40;
+                landscapeReserve += 40;
             }
 
             if (answersPerLine == 1)
@@ -49,12 +49,12 @@ namespace PerfectTest.Services
             }
             else if (answersPerLine == 2)
             {
-                theOthers = 140;
-                theOthers2 = 230;
+                portraitReserve = 140;
+                landscapeReserve = 230;
                 if (!(App.CurrentConfig.IsProMode || App.CurrentConfig.IsKidsApp))
                 {
                     otherHeight += 50;
-                    theOthers2 += 50;
+                    landscapeReserve += 50;
                 }
             }
 
@@ -75,7 +75,7 @@ namespace PerfectTest.Services
                     l = App.Constant.ScreenWidth;
                 }
 
-                var shouldBeX = (w - theOthers2) / 2;
+                var shouldBeX = (w - landscapeReserve) / 2;
                 // Worked example for landscape: long side 800, two per line, margin 6 gives
                 // 800/2/2-6 = 194; the smaller of this and the short-side limit is used.
                 var otherHeightShouldBeX = l / 2 / answersPerLine - otherHeight;
@@ -107,7 +107,7 @@ namespace PerfectTest.Services
 
                 // Worked example for portrait: long side 800, margin 6, reserve 100 gives
                 // (400-6-100)/2 = 147.
-                buttonHeight = (w / 2 - otherHeight - theOthers) / 2;
+                buttonHeight = (w / 2 - otherHeight - portraitReserve) / 2;
                 // A zero AnswersPerLine makes this division infinite, so buttonHeight is returned
                 // instead.
                 var otherHeightShouldBe = l / answersPerLine - otherHeight;

@@ -74,11 +74,11 @@ namespace PerfectTest.Services
                 randomTotalCount += questionIds.Length;
                 foreach (int index in randomIndexInId)
                 {
-                    int questionIdToBeadded = Convert.ToInt32(questionIds[index]);
+                    int questionIdToBeAdded = Convert.ToInt32(questionIds[index]);
 
                     // Ids missing from the bank are logged and skipped, so the test can end up
                     // shorter than requested.
-                    var questionInTestData = testData.Questions.FirstOrDefault(qu => qu.Id == questionIdToBeadded);
+                    var questionInTestData = testData.Questions.FirstOrDefault(qu => qu.Id == questionIdToBeAdded);
                     if(questionInTestData != null)
                     {
                         // The copies share the Answers list with the bank, so answer state changes

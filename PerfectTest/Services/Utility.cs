@@ -253,10 +253,10 @@ namespace PerfectTest.Services
                 var newFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Certificate.pdf");
                 var thisAssembly = Assembly.GetExecutingAssembly();
 
-                var excitingCertificateResourceId = thisAssembly.GetManifestResourceNames().FirstOrDefault(r => r.EndsWith(certificateFile, StringComparison.OrdinalIgnoreCase));
-                var excitingCertificateStream = thisAssembly.GetManifestResourceStream(excitingCertificateResourceId);
+                var existingCertificateResourceId = thisAssembly.GetManifestResourceNames().FirstOrDefault(r => r.EndsWith(certificateFile, StringComparison.OrdinalIgnoreCase));
+                var existingCertificateStream = thisAssembly.GetManifestResourceStream(existingCertificateResourceId);
 
-                using (StreamReader reader = new StreamReader(excitingCertificateStream))
+                using (StreamReader reader = new StreamReader(existingCertificateStream))
                 {
                     PdfDocument outputDocument = new PdfDocument();
 
