@@ -28,10 +28,9 @@ namespace PerfectTest {
 				// (2.5x); other spacing or order is left as is.
 				Text = Text.Replace("height:70px;width:70px", "height:175px;width:175px");
 			}
-			string newExplanation = extraIOSHtml + 
+			ExplanationText = extraIOSHtml + 
 				"<div style='text-align:left;font-family:verdana,arial,helvetica;'>" +
 				Text + "</div>";
-			ExplanationText = newExplanation;
 		}
 		private void CloseButton_Clicked (object sender, EventArgs e) {
 			Dismiss("Closed by close button");

@@ -49,7 +49,7 @@ namespace PerfectTest.Cells
             {
                 if (wv.ClassId != "webViewAnswers") return;
                 // The web view is expected to sit two levels below the outer frame.
-                elem = wv.Parent.Parent as Element;
+                elem = wv.Parent.Parent;
                 wv.Unfocus();
             }
             else if (sender is Label lb)
@@ -60,7 +60,7 @@ namespace PerfectTest.Cells
             {
                 // The outer frame is used as is. The inner frame steps up one level to reach the
                 // outer frame.
-                elem = fm.ClassId == "FrameExtContainer" ? (Element)fm : fm.Parent;
+                elem = fm.ClassId == "FrameExtContainer" ? fm : fm.Parent;
             }
             else return;
 

@@ -21,15 +21,11 @@ namespace PerfectTest.Services
             var resourceName = assembly.GetManifestResourceNames()?.FirstOrDefault(r => r.EndsWith(faceName, StringComparison.OrdinalIgnoreCase));
             using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream(resourceName)))
             {
-                byte[] data = null;
-
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
                     reader.BaseStream.CopyTo(memoryStream);
-                    data = memoryStream.ToArray();
+                    return memoryStream.ToArray();
                 }
-
-                return data;
             }
         }
 

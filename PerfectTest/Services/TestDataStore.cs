@@ -118,9 +118,8 @@ namespace PerfectTest.Services
 
         public Test GetSavedTest()
         {
-            var fileName = "Save.json";
             // Reads Save.json from local app data; a missing file throws.
-            var test = JsonConvert.DeserializeObject<Test>(File.ReadAllText(Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), fileName)));
+            var test = JsonConvert.DeserializeObject<Test>(File.ReadAllText(Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Utility.SaveFileName)));
 
             foreach (Question question in test.Questions)
             {

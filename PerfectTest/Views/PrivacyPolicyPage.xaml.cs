@@ -26,8 +26,7 @@ namespace PerfectTest.Views
                         // policy.
                         e.Cancel = true;
                         // Links open outside the app only after the parental gate passes.
-                        bool bResult = await Services.Utility.ParentalGateResult();
-                        if (bResult)
+                        if (await Services.Utility.ParentalGateResult())
                             await Launcher.OpenAsync(new Uri(e.Url));
                     }
                     catch (Exception)

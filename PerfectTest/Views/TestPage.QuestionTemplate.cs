@@ -84,9 +84,8 @@ namespace PerfectTest.Views {
                 OnIdiom<double> fontSize = new OnIdiom<double>();
                 fontSize.Phone = 16d;
                 fontSize.Tablet = 20d;
-                // The explicit cast picks the value for the current device idiom: 16 on a phone,
-                // 20 on a tablet.
-                descriptionLabel.FontSize = (double)fontSize;
+                // The value for the current device idiom is used: 16 on a phone, 20 on a tablet.
+                descriptionLabel.FontSize = fontSize;
                 descriptionStack.Children.Add(descriptionLabel);
                 questionGrid.Children.Add(descriptionStack);
 
